@@ -38,9 +38,14 @@ public class GameTests {
 		return GameObject.Find(name);
 	}
 
+	//The wormhole prefab that the base opens
+	static EnemySpawning WormHole(){
+		return Named("Base3").GetComponent<BaseScript>().spawner.GetComponent<EnemySpawning>();
+	}
+
 	//The wormhole spawns one enemy a wave, and the test waits for it
 	static GameObject OneEnemy(){
-		Named("Base3").GetComponent<BaseScript>().spawner.GetComponent<EnemySpawning>().maxEnemies = 1;
+		WormHole().maxEnemies = 1;
 		RunUntil(() => GameObject.FindWithTag("Enemy"), 5);
 		return GameObject.FindWithTag("Enemy");
 	}
@@ -130,7 +135,7 @@ public class GameTests {
 	[Fact]
 	public void WavesAddGoldHealthAndEveryFifthAWormhole(){
 		//Enemies that stay put block the wormhole, so that its wave timer runs out every 30 seconds
-		Named("Base3").GetComponent<BaseScript>().spawner.GetComponent<EnemySpawning>().toSpawn.GetComponent<EnemyMovement>().speed = 0;
+		WormHole().toSpawn.GetComponent<EnemyMovement>().speed = 0;
 		RunUntil(() => Hud("WaveNumber") == "Wave 2", 1600);
 		Run(1);
 		Assert.Equal("6 Health Left", Hud("LifeCounter"));
