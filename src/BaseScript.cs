@@ -39,7 +39,7 @@ public class BaseScript : MonoBehaviour {
 	void OnTriggerEnter(Collider other){
 		if(other.gameObject.CompareTag("Enemy")){
 			other.gameObject.SendMessage("Warp");
-			Health.gameObject.SendMessage("OnHit");
+			Health.SendMessage("OnHit");
 		}
 	}
 	

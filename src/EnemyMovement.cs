@@ -57,8 +57,7 @@ public class EnemyMovement : MonoBehaviour {
 
 	void FixedUpdate() {
 		if(rigidbody.velocity.magnitude < speed){
-			Vector3 engineForce = getEngineForce();
-			rigidbody.AddForce(engineForce);
+			rigidbody.AddForce(getEngineForce());
 		}
 	}
 

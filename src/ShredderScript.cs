@@ -9,7 +9,7 @@ public class ShredderScript : TowerScript {
 	public Transform projectile;		//What projectile to fire
 	public float cooldown = 150;		//Number of ticks between bursts
 	public float burstCooldown = 80;	//Number of ticks between the shooting of each bullet in a burst
-	public float missChance = (float)0;	//Chance of a shot being off-target
+	public float missChance = 0;		//Chance of a shot being off-target
 	private float burstCountDown;		//Internal tick counter for controlling pacing of individual shots in a burst
 	private float countDown;			//Internal tick counter for controlling pacing of individual bursts
 	public float distFront = 2;			//Distance away from the turret the bullets will fire from
@@ -27,7 +27,7 @@ public class ShredderScript : TowerScript {
 			//if there are bullets in a burst yet to be fired, shoot them all out one by one
 				if(burstCountDown > 0){
 					burstCountDown--;
-					float cooldownBetweenShots = (float)(burstCooldown/numBullets);
+					float cooldownBetweenShots = burstCooldown/numBullets;
 					if(burstCountDown % cooldownBetweenShots == 0){
 						Vector3 pos = transform.position + transform.TransformDirection (Vector3.forward)*distFront;
 						Instantiate(projectile, pos, transform.rotation);
@@ -56,8 +56,7 @@ public class ShredderScript : TowerScript {
 
 	public override float getRange() {
 		if(range == -1){
-			ProjMovement PM = projectile.gameObject.GetComponent<ProjMovement>();
-			range = PM.getRange();
+			range = projectile.GetComponent<ProjMovement>().getRange();
 			return range;
 		}else{
 			return range;

@@ -38,8 +38,6 @@ public abstract class TowerScript : MonoBehaviour {
 
 
 		//Find a suitable point to start orbiting at
-		float distance = Vector3.Distance(transform.position, anchor.position);
-
 		Vector3 orbitVec = anchor.position - transform.position;
 		Vector3 randomVec = new Vector3(Random.value - 0.5f, Random.value - 0.5f, Random.value - 0.5f);
 
@@ -128,9 +126,7 @@ public abstract class TowerScript : MonoBehaviour {
 
 
 		time += Time.deltaTime * acceleration;
-		Vector3 toReturn = distanceFromAnchor * Mathf.Sin(time) * u + distanceFromAnchor * Mathf.Cos(time) * n + anchor.position;
-
-		return toReturn;
+		return distanceFromAnchor * Mathf.Sin(time) * u + distanceFromAnchor * Mathf.Cos(time) * n + anchor.position;
 	}
 
 	public bool getClearToFire(){
