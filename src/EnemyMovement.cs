@@ -63,12 +63,12 @@ public class EnemyMovement : MonoBehaviour {
 
 	void setTarget() {
 		GameObject[] targets = GameObject.FindGameObjectsWithTag("Enemy");
-		Transform target3 = GameObject.Find("Base3").transform;
+		Transform base3 = GameObject.Find("Base3").transform;
 		float minDist = float.PositiveInfinity;
-		float dist3 = Vector3.Distance(target3.position, transform.position);
+		float dist3 = Vector3.Distance(base3.position, transform.position);
 		foreach(GameObject target in targets){
 			float dist = Vector3.Distance(transform.position, target.transform.position);
-			float dist_from_base = Vector3.Distance(target.transform.position, target3.position);
+			float dist_from_base = Vector3.Distance(target.transform.position, base3.position);
 			if(dist < minDist && dist_from_base < dist3 ){
 				minDist = dist;
 				this.target = target.transform;

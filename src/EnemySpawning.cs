@@ -39,17 +39,17 @@ public class EnemySpawning : MonoBehaviour {
 			back_direction = back_direction.normalized;
 
 
-			Vector3 toAlter = transform.position - back_direction * distBack;
+			Vector3 spawnPoint = transform.position - back_direction * distBack;
 			GameObject[] enemies = GameObject.FindGameObjectsWithTag("Enemy");
 			
 			bool clearToSpawn = true;
 			foreach(GameObject go in enemies){
-				if (Vector3.Distance(toAlter, go.transform.position) < 5){
+				if (Vector3.Distance(spawnPoint, go.transform.position) < 5){
 					clearToSpawn = false;
 				}
 			}
 			if(clearToSpawn){
-				Instantiate(toSpawn, toAlter, transform.rotation);
+				Instantiate(toSpawn, spawnPoint, transform.rotation);
 				numEnemies += 1;
 				delayCountdown = delayCooldown;
 				timeToNextWave = numSecsBetweenWaves;

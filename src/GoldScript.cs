@@ -27,8 +27,8 @@ public class GoldScript : MonoBehaviour {
 
 	}
 
-	public void Deposit(int g){
-		currentGold += g;
+	public void Deposit(int amtGold){
+		currentGold += amtGold;
 	}
 
 }

@@ -117,7 +117,7 @@ public abstract class TowerScript : MonoBehaviour {
 	//Given current time since initialization, get the position along the orbit
 	private Vector3 getPosition() {
 
-		//acceleration due to movement adjusts solretions orbit speed at a current point
+		//acceleration due to movement adjusts the tower's orbit speed at a current point
 		float acceleration = GravityScript.GRAVITY / (distanceFromAnchor * distanceFromAnchor);
 		//Limit max acceleration
 		if(acceleration > 10){
